@@ -49,6 +49,10 @@ namespace BetterBloodAlpha
                 thirdblood.transform.position = spawnplace2.transform.position;
                 fourthblood.transform.position = spawnplace3.transform.position;
                 fifthblood.transform.position = spawnplace4.transform.position;
+                UnityEngine.Object.Destroy(spawnplace1);
+                UnityEngine.Object.Destroy(spawnplace2);
+                UnityEngine.Object.Destroy(spawnplace3);
+                UnityEngine.Object.Destroy(spawnplace4);
                 // The int overload excludes its max, so each scale is a whole 1 or 2, applied
                 // evenly on all axes.
                 float scalex1 = UnityEngine.Random.Range(1, 3);

@@ -51,6 +51,12 @@ namespace UnityEngine
             return copy as T;
         }
 
+        // Takes the object, and a GameObject's components, out of the scene at once.
+        public static void Destroy(Object obj)
+        {
+            made.RemoveAll(o => o == obj || o is Component c && c.gameObject == obj);
+        }
+
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             return made.OfType<T>().ToArray();

@@ -48,6 +48,7 @@ public class ModTests
         Assert.Equal(at, source.transform.position);
         Assert.Equal(new Vector3(1, 1, 1), source.transform.localScale);
         Assert.True(source.GetComponent<DecalController>().enabled);
+        Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<GameObject>(), o => o.name.StartsWith("BloodSpawnPlace"));
 
         mod.OnUpdate();
         Assert.Equal(6, UnityEngine.Object.FindObjectsOfType<DecalController>().Length);
