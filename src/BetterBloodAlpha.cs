@@ -74,7 +74,7 @@ namespace BetterBloodAlpha
 
     [HarmonyPatch(typeof(StressLevelZero.Props.Weapons.Gun))]
         [HarmonyPatch("OnFire")]
-        class assballscum : MonoBehaviour
+        class GunOnFirePatch : MonoBehaviour
         {
 
             /// <summary>
@@ -88,7 +88,7 @@ namespace BetterBloodAlpha
         }
     [HarmonyPatch(typeof(DecalController))]
     [HarmonyPatch("OnEnable")]
-    class assballscum2 : MonoBehaviour
+    class DecalControllerOnEnablePatch : MonoBehaviour
     {
 
         static void Postfix(DecalController __instance)
