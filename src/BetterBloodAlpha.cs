@@ -31,10 +31,10 @@ namespace BetterBloodAlpha
                 spawnplace2.transform.position = new Vector3( getdecal.transform.position.x + UnityEngine.Random.Range(-1, -1.5f), getdecal.transform.position.y, getdecal.transform.position.z);
                 spawnplace3.transform.position = new Vector3( getdecal.transform.position.x , getdecal.transform.position.y, getdecal.transform.position.z + UnityEngine.Random.Range(1, 1.5f));
                 spawnplace4.transform.position = new Vector3( getdecal.transform.position.x , getdecal.transform.position.y, getdecal.transform.position.z + UnityEngine.Random.Range(-1, -1.5f));
-                GameObject secondblood = UnityEngine.Object.Instantiate(getdecal.gameObject);
-                GameObject thirdblood = UnityEngine.Object.Instantiate(getdecal.gameObject);
-                GameObject fourthblood = UnityEngine.Object.Instantiate(getdecal.gameObject);
-                GameObject fifthblood = UnityEngine.Object.Instantiate(getdecal.gameObject);
+                GameObject secondblood = UnityEngine.Object.Instantiate(getdecal);
+                GameObject thirdblood = UnityEngine.Object.Instantiate(getdecal);
+                GameObject fourthblood = UnityEngine.Object.Instantiate(getdecal);
+                GameObject fifthblood = UnityEngine.Object.Instantiate(getdecal);
                 // With the controller disabled, each copy stays where it is placed and keeps its
                 // scale.
                 secondblood.GetComponent<DecalController>().enabled = false;

@@ -75,11 +75,6 @@ namespace UnityEngine
             transform = AddComponent<Transform>();
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public T GetComponent<T>() where T : Component
         {
             return components.OfType<T>().FirstOrDefault();
